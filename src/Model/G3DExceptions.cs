@@ -3,12 +3,17 @@ using System;
 namespace GeometryViz3D.Model
 {
     /// <summary>
+    /// EditModelService catches this and shows its Message in a message box.
     /// Built with no message. Subclasses override Message so the text shown to the user names the
     /// offending ID.
     /// </summary>
     public class G3DException: Exception
     {
         public G3DException() : base() { }
+
+        public G3DException(string message) : base(message)
+        {
+        }
     }
 
     public class G3DDuplicateIDException : G3DException

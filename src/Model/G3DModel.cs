@@ -158,13 +158,21 @@ namespace GeometryViz3D.Model
             // to exist already.
             using (StreamWriter sw = new StreamWriter(FileName))
             {
-                Points.ForEach(p => sw.WriteLine("point {0} = {1} {2} {3} \"{4}\"", p.ID, p.Position.X, p.Position.Y, p.Position.Z, p.Label));
-                // Color.ToString gives "#AARRGGBB", which is lowercased here before the name
-                // lookup; red becomes "#ffff0000".
-                Lines.ForEach(l => sw.WriteLine("line {0} = {1} {2} {3}", l.ID, l.StartPoint.ID, l.EndPoint.ID, G3DColors.GetColorName(l.Color.ToString().ToLower())));
+                Write(sw);
             }
             // Reached only if every write and the close succeed.
             m_isDirty = false;
+        }
+
+        /// <summary>
+        /// Writes the model in the file format that ModelBuilder reads.
+        /// </summary>
+        public void Write(TextWriter sw)
+        {
+            Points.ForEach(p => sw.WriteLine("point {0} = {1} {2} {3} \"{4}\"", p.ID, p.Position.X, p.Position.Y, p.Position.Z, p.Label));
+            // Color.ToString gives "#AARRGGBB", upper case as the name lookup wants; red is
+            // "#FFFF0000".
+            Lines.ForEach(l => sw.WriteLine("line {0} = {1} {2} {3}", l.ID, l.StartPoint.ID, l.EndPoint.ID, G3DColors.GetColorName(l.Color.ToString())));
         }
 
         /// <summary>

@@ -55,14 +55,15 @@ namespace GeometryViz3D.Views
         }
 
         /// <summary>
-        /// Scales the camera position about the origin and keeps its direction. From (0, 0, 20)
-        /// with Distance 80, ratio is sqrt(80 / 20) = 2, giving (0, 0, 40).
+        /// Scales the camera position about the origin and keeps its direction, so the camera
+        /// sits Distance away. From (0, 0, 20) with Distance 80, ratio is 80 / 20 = 4, giving
+        /// (0, 0, 80).
         /// </summary>
         protected void DistancePropertyChanged(DependencyPropertyChangedEventArgs args)
         {
             Point3D oldPos = m_camera.Position;
             double oldLength = Math.Sqrt(oldPos.X * oldPos.X + oldPos.Y * oldPos.Y + oldPos.Z * oldPos.Z);
-            double ratio = Math.Sqrt((int)Distance / oldLength);
+            double ratio = (int)Distance / oldLength;
             m_camera.Position = new Point3D(oldPos.X * ratio, oldPos.Y * ratio, oldPos.Z * ratio);
         }
         #endregion
