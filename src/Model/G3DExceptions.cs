@@ -4,11 +4,13 @@ namespace GeometryViz3D.Model
 {
     /// <summary>
     /// EditModelService catches this and shows its Message in a message box.
-    /// Built with no message. Subclasses override Message so the text shown to the user names the
-    /// offending ID.
     /// </summary>
     public class G3DException: Exception
     {
+        /// <summary>
+        /// Built with no message. Subclasses override Message so the text shown to the user names the
+        /// offending ID.
+        /// </summary>
         public G3DException() : base() { }
 
         public G3DException(string message) : base(message)
