@@ -1,6 +1,7 @@
 using Petzold.Media3D;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Windows.Media;
 using System.Windows.Media.Media3D;
@@ -91,9 +92,10 @@ namespace GeometryViz3D.Model
 
         public void RemovePoint(string id)
         {
-            // An unknown ID is ignored.
+            // An unknown ID is ignored. The lines that end at the point are removed with it.
             if (m_pointsByName.ContainsKey(id))
             {
+                m_lines.FindAll(l => l.StartPoint.ID == id || l.EndPoint.ID == id).ForEach(l => RemoveLine(l.ID));
                 m_points.Remove(m_pointsByName[id]);
                 m_pointsByName.Remove(id);
                 m_ids.Remove(id);
@@ -165,11 +167,12 @@ namespace GeometryViz3D.Model
         }
 
         /// <summary>
-        /// Writes the model in the file format that ModelBuilder reads.
+        /// Writes the model in the file format that ModelBuilder reads, numbers with '.' in every
+        /// culture.
         /// </summary>
         public void Write(TextWriter sw)
         {
-            Points.ForEach(p => sw.WriteLine("point {0} = {1} {2} {3} \"{4}\"", p.ID, p.Position.X, p.Position.Y, p.Position.Z, p.Label));
+            Points.ForEach(p => sw.WriteLine(string.Format(CultureInfo.InvariantCulture, "point {0} = {1} {2} {3} \"{4}\"", p.ID, p.Position.X, p.Position.Y, p.Position.Z, p.Label)));
             // Color.ToString gives "#AARRGGBB", upper case as the name lookup wants; red is
             // "#FFFF0000".
             Lines.ForEach(l => sw.WriteLine("line {0} = {1} {2} {3}", l.ID, l.StartPoint.ID, l.EndPoint.ID, G3DColors.GetColorName(l.Color.ToString())));

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows.Media.Media3D;
 using Antlr.Runtime;
 using CoreMVVM;
@@ -43,14 +44,14 @@ namespace GeometryViz3D.Model
     // add a point to the specified model
     public void AddPoint(string id, string x, string y, string z, string text)
     {
-      // If any coordinate fails to parse, the point is dropped silently. Parsing follows the
-      // current culture's decimal separator.
+      // If any coordinate fails to parse, the point is dropped silently. Parsing takes '.' as the
+      // decimal point in every culture, as the grammar does.
       double dx, dy, dz;
 
       // ANTLR lexer verifies that the coordinates are valid numbers
-      if (!double.TryParse(x, out dx)) return;
-      if (!double.TryParse(y, out dy)) return;
-      if (!double.TryParse(z, out dz)) return;
+      if (!double.TryParse(x, NumberStyles.Float, CultureInfo.InvariantCulture, out dx)) return;
+      if (!double.TryParse(y, NumberStyles.Float, CultureInfo.InvariantCulture, out dy)) return;
+      if (!double.TryParse(z, NumberStyles.Float, CultureInfo.InvariantCulture, out dz)) return;
 
       m_model.AddPoint(id, new Point3D(dx, dy, dz), text);
     }

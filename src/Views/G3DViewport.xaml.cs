@@ -82,13 +82,14 @@ namespace GeometryViz3D.Views
                 int ratio = CalculateRatio();
                 m_axes.UnitsPerBigTick = ratio;
                 // Axes span twice the model extent, at least 10, and the camera sits twice that
-                // out on Z. Extent 3 gives axes 10 and camera 20; extent 12 gives 24 and 48.
+                // out on Z. Extent 3 gives axes 10 and camera 20; extent 12 gives 24 and 48. Once
+                // a Distance is set the camera stays at it, as the callback only runs on a change.
                 double e = m_model.Extent * 2;
                 if (e < 10)
                     e = 10;
                 m_axes.Extent = e;
                 m_visual3D = m_model.CreateVisual3D(ratio);
-                m_camera.Position = new Point3D(0, 0, e * 2);
+                m_camera.Position = new Point3D(0, 0, Distance > 0 ? Distance : e * 2);
                 viewport.Children.Add(m_visual3D);
             }
         }
