@@ -63,7 +63,7 @@ namespace GeometryViz3D.Views
         {
             Point3D oldPos = m_camera.Position;
             double oldLength = Math.Sqrt(oldPos.X * oldPos.X + oldPos.Y * oldPos.Y + oldPos.Z * oldPos.Z);
-            double ratio = (int)Distance / oldLength;
+            double ratio = Distance / oldLength;
             m_camera.Position = new Point3D(oldPos.X * ratio, oldPos.Y * ratio, oldPos.Z * ratio);
         }
         #endregion
