@@ -31,8 +31,7 @@ namespace GeometryViz3D.Model
       if (!string.IsNullOrEmpty(colorName))
       {
         // Names ColorConverter cannot recognise throw here. Null or empty gives Black.
-        Object c = ColorConverter.ConvertFromString(colorName);
-        color = (Color)c;
+        color = (Color)ColorConverter.ConvertFromString(colorName);
       }
       return color;
     }
